@@ -1,5 +1,7 @@
 using System;
 using NUnit.Framework;
+using AlneDex.ProcurementProcedureProfile.Math.Tests.SchoolGradesData;
+using AlneDex.ProcurementProcedureProfile.Math.Tests.SchoolGradesEngine;
 
 namespace AlneDex.ProcurementProcedureProfile.Math.Tests.Engine
 {
@@ -30,5 +32,22 @@ namespace AlneDex.ProcurementProcedureProfile.Math.Tests.Engine
         {
         }
         #endregion
+
+        /// <summary>
+        /// A model got once is kept: later calls are answered from the storage, not the school.
+        /// </summary>
+        [Test]
+        public void SimpleModelStorage_GetModel_KeepsFirstModel()
+        {
+            School school = new School();
+            school.AddCourse(1, "Course", 2020);
+            SchoolEngine engine = SchoolEngine.Factory(school);
+            string modelKey = CourseExecutionItem.ModelKeyFactory(1);
+
+            Course course = engine.GetModel<Course>(SchoolEngine.CMT_Course, modelKey);
+            school.Courses[1] = new Course();
+
+            Assert.AreSame(course, engine.GetModel<Course>(SchoolEngine.CMT_Course, modelKey));
+        }
     }
 }

@@ -1,5 +1,8 @@
 using System;
 using NUnit.Framework;
+using System.Collections.Generic;
+using AlneDex.ProcurementProcedureProfile.Math.Tests.SchoolGradesData;
+using AlneDex.ProcurementProcedureProfile.Math.Tests.SchoolGradesEngine;
 
 namespace AlneDex.ProcurementProcedureProfile.Math.Tests.ModelRetrievers
 {
@@ -30,5 +33,17 @@ namespace AlneDex.ProcurementProcedureProfile.Math.Tests.ModelRetrievers
         {
         }
         #endregion
+
+        /// <summary>
+        /// A key whose id the school does not hold fails in the retriever.
+        /// </summary>
+        [Test]
+        public void ModelRetriever_GetModel_UnknownIdThrows()
+        {
+            SchoolEngine engine = SchoolEngine.Factory(new School());
+
+            Assert.Throws<KeyNotFoundException>(
+                () => engine.GetModel<Course>(SchoolEngine.CMT_Course, CourseExecutionItem.ModelKeyFactory(99)));
+        }
     }
 }
