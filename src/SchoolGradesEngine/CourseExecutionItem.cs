@@ -75,7 +75,7 @@ namespace AlneDex.ProcurementProcedureProfile.Math.Tests.SchoolGradesEngine
                 if (bestStudentId != student.Id)
                 {
                     var modelKey = StudentExecutionItem.ModelKeyFactory(bestStudentId.Value);
-                    Student currentBestStudent = engine.GetModel<Student>("Student", modelKey);
+                    Student currentBestStudent = engine.GetModel<Student>(SchoolEngine.CMT_Student, modelKey);
 
                     if((student.AverageGrade ?? 0) > (currentBestStudent.AverageGrade ?? 0))
                     {
